@@ -1,0 +1,4 @@
+// The serve being played, filled by the rally engine.
+internal class CServe {
+	internal global::ct fza;
+}

@@ -1,0 +1,4 @@
+// The ball size option.
+internal static class fx {
+	internal static global::COption fcu = new global::COption();
+}

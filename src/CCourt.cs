@@ -626,9 +626,6 @@ namespace n {
 				for (int j = 0; j < 42; j++) {
 					gb.fqi[j] = a.dsd();
 					gb.fqj[j] = a.dsd();
-					// The first value read is overwritten by the second, so both arrays end up
-					// equal after loading.
-					gb.fqi[j] = gb.fqj[j];
 				}
 
 				for (int j = 0; j < 38; j++)

@@ -7,6 +7,6 @@ internal static class hk {
 	}
 
 	internal static global::hj cxa(int n) {
-		return new global::hj { m_Value = global::CGameSys.m_Random.Next() / 4294967296.0 / (1 << n) };
+		return cwy(1) / (1 << n);
 	}
 }

@@ -55,10 +55,10 @@ namespace n {
 			bool result = false;
 			// Serve outcomes of type dew add 80 to the excitement counter and dex add 20; only a
 			// rally point may reset it to zero on a strong shot or halve it otherwise.
-			if (rv.fdy == 0 || gb.fus == global::dk.dew) {
+			if (rv.fdy == 0 && gb.fus == global::dk.dew) {
 				lj += 80;
 			}
-			else if (rv.fdy == 0 || gb.fus == global::dk.dex) {
+			else if (rv.fdy == 0 && gb.fus == global::dk.dex) {
 				lj += 20;
 			}
 			else {

@@ -83,6 +83,7 @@ public class MatchTests {
 	public void ApplauseFollowsTheExcitement() {
 		n.CCourt court = Game.Court();
 		global::CGameTe.czu = new global::hj(1000);
+		court.rw[0].fus = global::dk.dew;
 		Assert.Equal(global::bk.vs, court.Applause());
 		Assert.Equal(global::bk.vs, global::id.m_Crowd);
 		Assert.InRange(court.li, 3000, 11000);

@@ -10,22 +10,22 @@ namespace n {
 		}
 
 		internal void ja() {
-			global::im.fmp.dvo("Intern", "TieBreak", (double) oq);
+			global::im.fmp.dvo("Intern", "TieBreak", oq);
 			for (int i = 0; i < 2; i++) {
-				string section = ((i) == (0)) ? "StatTeam1Set0" : "StatTeam2Set0";
+				string section = i == 0 ? "StatTeam1Set0" : "StatTeam2Set0";
 				if (oq != 0) {
 					// Tie-break points below 10 are shown with two digits, so 7 becomes "07".
 					if (pd[i] < 10)
 						global::im.fmp.dvl(section, "Score", pd[i].ToString("D2"));
 					else
-						global::im.fmp.dvo(section, "Score", (double) pd[i]);
+						global::im.fmp.dvo(section, "Score", pd[i]);
 				}
 				else {
-					// Non-tie-break scores map 0,1,2,3 onto text keys ending '1'..'4' (49 is '1').
-					string key = "Score0" + (char) (49 + pd[i]);
+					// Non-tie-break scores map 0,1,2,3 onto text keys ending '1'..'4'.
+					string key = "Score0" + (char) ('1' + pd[i]);
 					global::im.fmp.dvl(section, "Score", global::ho.dbz(key, true, false));
 				}
-				global::im.fmp.dvo(section, "ScoreNum", (double) pd[i]);
+				global::im.fmp.dvo(section, "ScoreNum", pd[i]);
 			}
 		}
 
@@ -114,14 +114,14 @@ namespace n {
 			return aep;
 		}
 
-		internal void je(bool mode = (true)) {
+		internal void je(bool mode = true) {
 			qt = global::bw.bdr;
 			if (oq == 0) {
 				// Index 0 is the current set's game count for the team of ow; reaching om-1 while
 				// ahead means the next game can win the set, and if that team already holds oh-1
 				// sets it is a match point instead.
-				if (((pb[ok][ow & 1]) >= (om - 1)) && ((pb[ok][ow & 1]) > (pb[ok][ov & 1]))) {
-					if (((pe[ow & 1]) == (oh - 1))) {
+				if (pb[ok][ow & 1] >= om - 1 && pb[ok][ow & 1] > pb[ok][ov & 1]) {
+					if (pe[ow & 1] == oh - 1) {
 						if (mode)
 							ib(global::bw.bdc, 0f, 0, true);
 						qt = global::bw.bdc;
@@ -134,8 +134,8 @@ namespace n {
 				}
 
 				else {
-					if (((pb[ok][ov & 1]) >= (om - 1)) && ((pb[ok][ov & 1]) > (pb[ok][ow & 1]))) {
-						if (((pe[ov & 1]) == (oh - 1))) {
+					if (pb[ok][ov & 1] >= om - 1 && pb[ok][ov & 1] > pb[ok][ow & 1]) {
+						if (pe[ov & 1] == oh - 1) {
 							if (mode)
 								ib(global::bw.bdh, 0f, 0, true);
 							qt = global::bw.bdh;
@@ -221,7 +221,7 @@ namespace n {
 						// Ball size cycles 1..9 and wraps to 0, which restores the normal ball.
 						if (++size >= 10)
 							size = 0;
-						global::fx.fcu.cin((double) size);
+						global::fx.fcu.cin(size);
 						if (size != 0)
 							global::CGameTe.bpb("BallGrows", new object[0]);
 						else
@@ -300,8 +300,8 @@ namespace n {
 				gb.fvj.btd();
 				gb.fvk.btd();
 				global::im.fmp.dvo("Intern", "TimeSweetSpot", global::im.cb);
-				global::im.fmp.dvo("Intern", "HudSweetSpot", (double) pa[2]);
-				global::im.fmp.dvo("Intern", "SweetSpotSide", (double) (gb.bil * nm.hu));
+				global::im.fmp.dvo("Intern", "HudSweetSpot", pa[2]);
+				global::im.fmp.dvo("Intern", "SweetSpotSide", gb.bil * nm.hu);
 			}
 		}
 
@@ -334,9 +334,9 @@ namespace n {
 			if (lt > 0)
 				return false;
 
-			if (((pd[ov & 1]) >= (3 + oq)) && ((pd[ov & 1]) > (pd[ow & 1]))) {
+			if (pd[ov & 1] >= 3 + oq && pd[ov & 1] > pd[ow & 1]) {
 				if (oq != 0) {
-					if (((pe[ov & 1]) == (oh - 1)) && hm(global::cd.bgd))
+					if (pe[ov & 1] == oh - 1 && hm(global::cd.bgd))
 						return true;
 					if (hm(global::cd.bgb))
 						return true;
@@ -350,9 +350,9 @@ namespace n {
 					return true;
 			}
 
-			if (((pd[ow & 1]) >= (3 + oq)) && ((pd[ow & 1]) > (pd[ov & 1]))) {
+			if (pd[ow & 1] >= 3 + oq && pd[ow & 1] > pd[ov & 1]) {
 				if (oq != 0) {
-					if (((pe[ow & 1]) == (oh - 1)) && hm(global::cd.bgd))
+					if (pe[ow & 1] == oh - 1 && hm(global::cd.bgd))
 						return true;
 					if (hm(global::cd.bgb))
 						return true;
@@ -373,18 +373,18 @@ namespace n {
 					return true;
 			} else {
 				// Outside a tie-break, 3-3 in points is the deuce case.
-				if (((pd[0]) == (3)) && ((pd[1]) == (3)) && hm(global::cd.bgf))
+				if (pd[0] == 3 && pd[1] == 3 && hm(global::cd.bgf))
 					return true;
 			}
 
 			return false;
 		}
 
-		internal void jm(int cut = (0)) {
+		internal void jm(int cut = 0) {
 			// Reseeds the shared random generator from cut so both sides of a resync continue from
 			// the same sequence.
 			global::CGameSys.m_Random.dnt((uint) cut, 613566701u, 858993401u);
-			if (aen == 0 && ((int) (oj)) < 7)
+			if (aen == 0 && oj < 7)
 				ru = global::cw.dat;
 			else
 				ru = global::cw.dau;
@@ -407,12 +407,12 @@ namespace n {
 		internal bool jn(global::iv a) {
 			// Header version byte. jo branches on it (>=1, >=2, >=3, >=4) to decide which fields
 			// exist, so a new trailing field needs a bump here and a guard in jo.
-			a.dsv((byte) 4);
+			a.dsv(4);
 			a.dsn((short) gf);
 			a.dsn((short) tb.abu);
 			a.dsw((sbyte) oi);
 			a.dsw((sbyte) om);
-			a.dsw((sbyte) (byte) lz);
+			a.dsw((sbyte) lz);
 			// Writes and reads of the demo header must stay in the same order and width; jo reads
 			// these fields back one by one in this sequence, so inserting or reordering a field
 			// here breaks every recorded demo unless jo is changed to match.
@@ -468,7 +468,7 @@ namespace n {
 			a.dsm(tb.abx);
 			a.dsq(tb.abt);
 			a.dsr(mx);
-			a.dsr(this.my);
+			a.dsr(my);
 			a.dsy(nw ?? string.Empty);
 			for (int i = 0; i < ns.Length; i++) {
 				a.dsy(ns[i]);
@@ -481,7 +481,7 @@ namespace n {
 			a.dsn((short) global::CPlayerBnk.bkq());
 			for (int i = 0; i < 4; i++) {
 				global::gb gb = rw[i];
-				a.dsw((sbyte) (byte) gb.fqh.Soul);
+				a.dsw((sbyte) gb.fqh.Soul);
 				if (gb.fqh.Soul == 0)
 					continue;
 				gb.fqh.bih(a);
@@ -591,11 +591,11 @@ namespace n {
 			// the else branch and the per-player loaders are told soul format 1 and bank format 4.
 			if (version >= 2) {
 				mx = a.dsa();
-				this.my = a.dsa();
+				my = a.dsa();
 				nw = a.dsg();
 				if (nw.Length == 0)
 					nw = null;
-				
+
 				for (int i = 0; i < ns.Length; i++) {
 					ns[i] = a.dsg();
 					nt[i] = a.dsg();
@@ -610,7 +610,7 @@ namespace n {
 				bankVersion = a.drw();
 			}
 			else {
-				this.my = false;
+				my = false;
 				ns[0] = null;
 				nw = null;
 				nx = null;
@@ -657,7 +657,7 @@ namespace n {
 			if (version < 2) {
 				// Older files did not store mx; it is rebuilt as true only when both of the first
 				// two players have a TourNum other than -1.
-				mx = rw[0].fqy.TourNum != -1 && (rw[1].fqy.TourNum != -1);
+				mx = rw[0].fqy.TourNum != -1 && rw[1].fqy.TourNum != -1;
 			}
 
 			if (a.dry() != 4660)
@@ -666,7 +666,7 @@ namespace n {
 			return value;
 		}
 
-		internal void jp(bool slow = (false)) {
+		internal void jp(bool slow = false) {
 			global::iv pDemoFile = global::CGameSys.m_pDemoFile;
 			int score = 0;
 			ushort flags = 0;
@@ -754,7 +754,7 @@ namespace n {
 						for (int k = 0; k < 18; k++) {
 							// Bit k + j*32 of the 64-bit mask selects tt[j][k]; for example j=1,
 							// k=3 tests bit 35.
-							if (((gb.rq & (1L << (k + j * 32)))) != (0L)) {
+							if ((gb.rq & (1L << (k + j * 32))) != 0L) {
 								pDemoFile.dsw((sbyte) gb.tt[j][k]);
 								if (k == 17) {
 									pDemoFile.dsw((sbyte) gb.fzi.dui("XpBoostCost", 0, true));
@@ -773,9 +773,8 @@ namespace n {
 						continue;
 					pDemoFile.dsu(gb.fqm);
 					pDemoFile.dsu(gb.fqn);
-					if (gb.fqh.Soul == global::ee.dpo)
-					{
-						pDemoFile.dsv((byte) gb.fqh.AutoPos);
+					if (gb.fqh.Soul == global::ee.dpo) {
+						pDemoFile.dsv(gb.fqh.AutoPos);
 						pDemoFile.dsw(gb.fqh.Level);
 					}
 				}
@@ -832,7 +831,7 @@ namespace n {
 				pDemoFile.dsw((sbyte) (global::cl.og() * 255.99f));
 			// Full sync snapshot (shot data, timer, random state) is written only on even rj when
 			// rk is set; the reader must apply the same condition.
-			if (((ushort) rj & 1) == 0 && rk != 0) {
+			if ((rj & 1) == 0 && rk != 0) {
 				for (int i = 0; i < 7; i++)
 					pDemoFile.dsp(pa[i]);
 				for (int i = 0; i < 4; i++) {
@@ -848,15 +847,15 @@ namespace n {
 				pDemoFile.dsp((int) global::CGameSys.m_Random.ihv);
 				pDemoFile.dsp((int) global::CGameSys.m_Random.ihw);
 				pDemoFile.dsp((int) global::CGameSys.m_Random.ihx);
-				if (((int) (global::CGameTe.exp)) >= 2)
+				if (global::CGameTe.exp >= 2)
 					pDemoFile.dps();
 			}
 
 			// Per-frame event fields are cleared after writing so each event is recorded exactly
 			// once.
 			rh = global::bv.uq;
-			re = (-1);
-			rk = (0);
+			re = -1;
+			rk = 0;
 			qw = false;
 			if (oz != -1 && !slow)
 				global::CGameSys.m_pCurrent.cjq();

@@ -360,7 +360,7 @@ namespace n {
 
 				if (qt == global::bw.bdc && hm(global::cd.bgd))
 					return true;
-				if (qt == 0 && hm(global::cd.bgb))
+				if (qt == global::bw.bdb && hm(global::cd.bgb))
 					return true;
 				if (hm(global::cd.bfz))
 					return true;

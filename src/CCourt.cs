@@ -671,29 +671,29 @@ namespace n {
 			int score = 0;
 			ushort flags = 0;
 			if (re != -1)
-				flags = (ushort) (flags | 1);
+				flags |= 1;
 			if (oz != -1)
-				flags = (ushort) (flags | ((oz != 0) ? 64 : 32));
+				flags |= (ushort) (oz != 0 ? 64 : 32);
 			if (rh != 0)
-				flags = (ushort) (flags | 256);
+				flags |= 256;
 			if (qw || ms)
-				flags = (ushort) (flags | 128);
+				flags |= 128;
 			if (rk != 0) {
-				flags = (ushort) (flags | 4);
-				flags = (ushort) (flags | 512);
+				flags |= 4;
+				flags |= 512;
 			}
 
 			if (slow)
-				flags = (ushort) (flags | 1024);
+				flags |= 1024;
 			if (ms)
-				flags = (ushort) (flags | 2048);
+				flags |= 2048;
 			if (lv != -1)
-				flags = (ushort) (flags | 4096);
+				flags |= 4096;
 			if (rq != 0)
-				flags = (ushort) (flags | 8192);
+				flags |= 8192;
 			if (rb) {
 				rb = false;
-				flags = (ushort) (flags | 16384);
+				flags |= 16384;
 			}
 
 			// Any flag forces the first written input's Score to 3, which tells the reader a flags
@@ -703,7 +703,7 @@ namespace n {
 				score = 3;
 			if (rk != 0) {
 				if (score != 0)
-					flags = (ushort) (flags | ((rk) == (2) ? 16 : 8));
+					flags |= (ushort) (rk == 2 ? 16 : 8);
 				else
 					score = rk;
 			}
@@ -733,7 +733,7 @@ namespace n {
 				// Bit 2 marks that a second flags byte follows; it is set only when some flag
 				// above 255 is present, keeping frames with only low flags at one byte.
 				if ((flags & ~255) != 0)
-					flags = (ushort) (flags | 2);
+					flags |= 2;
 				pDemoFile.dsw((sbyte) flags);
 				if ((flags & 2) != 0)
 					pDemoFile.dsw((sbyte) (flags >> 8));

@@ -27,7 +27,7 @@ internal class CGameSys {
 	}
 
 	internal void Update() {
-		global::CGameTe.czu = global::CGameTe.czu + 20;
+		global::CGameTe.czu += 20;
 		global::im.cb = global::CGameTe.czu.m_Value / 1000;
 		global::CGameTe.exm.jh();
 		global::CGameTe.exm.ji();

@@ -11,7 +11,6 @@ internal class CVarBnk {
 	}
 
 	internal int dui(string key, int value, bool create) {
-		object result;
-		return m_Vars.TryGetValue(key, out result) ? global::System.Convert.ToInt32(result) : value;
+		return m_Vars.TryGetValue(key, out object result) ? global::System.Convert.ToInt32(result) : value;
 	}
 }
